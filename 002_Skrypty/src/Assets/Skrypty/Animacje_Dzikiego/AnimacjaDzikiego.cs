@@ -1,9 +1,13 @@
 using UnityEngine;
 
+/// <summary>
+/// Skrypt odpowiada za wszystkie dane i funkcje związane z animacjami dzika niezależnie od siebie
+/// </summary>
 public class AnimacjaDzikiego : MonoBehaviour
 {
     private Animator animator;
 
+    //tworzenie typu wyliczeniowego
     public enum STAN_ANIMACJI
     {
         CZEKAJ=0,
@@ -14,8 +18,10 @@ public class AnimacjaDzikiego : MonoBehaviour
         RZUT
     }
 
+    //stan animacji obecnej
     private STAN_ANIMACJI stanAnimacji;
 
+    //współczynnik odpowiadający za wygładzenie zmiany wartości prędkości poruszania się dzika podczas biegu
     public float wspolczynnikZmianyPredkosci=1.0f;
 
     // Zdarzenia wywoływane z animacji

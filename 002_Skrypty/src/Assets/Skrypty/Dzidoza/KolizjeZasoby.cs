@@ -2,6 +2,9 @@ using UnityEngine;
 
 
 //Ten skrypt odpowiada za siłę uderzenia
+/// <summary>
+/// Skrpyt odpowiada za wykrywanie kolizji oraz za realizację ruchu dzidy razem z jej iluzję obrotu
+/// </summary>
 public class KolizjeZasoby : MonoBehaviour
 {
 

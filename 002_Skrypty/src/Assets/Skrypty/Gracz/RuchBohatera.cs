@@ -2,24 +2,47 @@ using UnityEngine;
 
 
 //Skrypt obsługuj ruch gracza
+/// <summary>
+/// Skrypt odpowiada za ruch gracza w świecie gry już podczas gry w trybie Gracza
+/// </summary>
 public class RuchBohatera : MonoBehaviour
 {
     //Odwołania do parametrów modelu na podstawie Kontrolera-bohatera i kamery
+    /// <summary>
+    /// Obecny kontroler bohatera
+    /// </summary>
     public CharacterController kontroler;
+    /// <summary>
+    /// Kierunek, w którym patrzy kamera
+    /// </summary>
     public Transform kamera;
 
+    /// <summary>
+    /// g odpowiada za aktualne przyspieszenie spadania postaci - przyspieszenie w oś Y
+    /// </summary>
     public float g=-9.8f;
+    /// <summary>
+    /// v aktualna prędkość spadania postaci - prędkość w oś Y
+    /// </summary>
     public float v=2.5f;
+    /// <summary>
+    /// wysSkoku odpowiada za wysokośc skoku postaci.
+    /// Zmienna w postaci atrybutu klasy, aby z poziomu edytora modyfikować wartość dla modelu postaci.
+    /// </summary>
     public float wysSkoku=2;
     //Przechowywanie prędkości pionowej (skok i grawitacja)
     private Vector3 wektorPredkosci=Vector3.zero;
     private bool fGrunt=false;
+    //wygładzenie odpowiada za wygładzenie zmeinności kierunku poruszania się postaci względem nowych odczytanych kątów obrotu
     public float wygladzenie = 0.1f;
 
     //Zmienna przechowuje bieżącą prędkość obrotu przy wygładzaniu
     private float buforBiezacegoWygladzania;
 
     private const float constV=2.5f;
+    /// <summary>
+    /// Rzucaj odpowiada za rzut dzidą
+    /// </summary>
     public void Rzucaj()
     {
 
@@ -33,6 +56,9 @@ public class RuchBohatera : MonoBehaviour
 
 
     //Skok  i zapisanie wysokości
+    /// <summary>
+    /// Skok odpowiada za skok postaci, do obliczenia wysokości skoku wykorzystywany jest parametr wysSkoku
+    /// </summary>
     public void Skok()
     {
         //Spr czy na podłożu jest Grounded(na podłożu) i przyciśnięcie przycisku skoku spacja default

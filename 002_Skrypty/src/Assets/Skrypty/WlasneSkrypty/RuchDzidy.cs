@@ -2,6 +2,9 @@ using UnityEngine;
 
 
 //Moduł kontroluję ruch dzidy
+/// <summary>
+/// Skrypt zawiera wszystkie dane i funkcje odpowiedzialne za ruch gracza podczas trybu konfiguracji dzidy
+/// </summary>
 public class RuchDzidy : MonoBehaviour
 {
     private Rigidbody rb;
