@@ -93,7 +93,7 @@ public class RuchBohatera : MonoBehaviour
 
         //Odczyt zmiany wektora i normalizacja
         //Normalizacja wektora - sprowadzenie do jego kierunku
-        Vector3 kierunek = new Vector3(horizontal,0f,vertical).normalized;
+        Vector3 kierunek = new Vector3(horizontal,0f,vertical);
     
         //Wektor przemieszczenia bohatera
         //Sprawdzenie czy gracz wykonal ruch
