@@ -14,7 +14,7 @@ namespace UnityEngine
         public static float deltaTime;
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {
