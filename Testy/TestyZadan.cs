@@ -70,6 +70,7 @@ public class TestyZadan
         scena.Dotknij(lezaca);
         Assert.DoesNotContain(lezaca.transform, Object.FindObjectsOfType<Transform>());
         var trzymana = kolizje.BronObracana;
+        scena.Klatka();
         Assert.Same(scena.slot.transform, trzymana.transform.parent);
         Assert.True(trzymana.GetComponent<Rigidbody>().isKinematic);
         Assert.False(trzymana.GetComponent<Rigidbody>().useGravity);

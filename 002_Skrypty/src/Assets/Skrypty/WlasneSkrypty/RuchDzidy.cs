@@ -17,6 +17,11 @@ public class RuchDzidy : MonoBehaviour
     {
         //Konfiguracja dzidy jako pocisku
         rb = GetComponent<Rigidbody>();
+        //Dzida trzymana w slocie broni zostaje bez grawitacji i kinematyczna
+        if(transform.parent!=null)
+        {
+            return;
+        }
         rb.useGravity = true;
         rb.isKinematic = false;
         
