@@ -50,8 +50,8 @@ public class RuchDzidy : MonoBehaviour
         rb.isKinematic = true;
 
         //Maskowanie-BOAHTER odzyskany
-        LayerMask maskaCharacter=LayerMask.GetMask("Default");
+        LayerMask maskaDefault=LayerMask.GetMask("Default");
         //Zastosowanie maski na dzidzie
-        GetComponent<CapsuleCollider>().excludeLayers = maskaCharacter;
+        GetComponent<CapsuleCollider>().excludeLayers = maskaDefault;
     }
 }
